@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class HelpPopupInfoCheck : MonoBehaviour {
+	void Start () {
+		gameObject.SetActiveRecursively(Saver.instance.GetHelpPopup());
+	}
+}

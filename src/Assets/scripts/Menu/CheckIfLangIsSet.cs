@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CheckIfLangIsSet : MonoBehaviour {
+
+	void Start () {
+		gameObject.SetActiveRecursively(!Saver.IsLangSet());
+	}
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ZeroSpeciesMenuInstance : MonoBehaviour
+{
+    public static GameObject instance;
+
+    void Awake()
+    {
+        instance = gameObject;
+    }
+}
