@@ -59,7 +59,7 @@ public class Head : MonoBehaviour {
 	public LevelCompleteSaver completedLevel;
 	
 	//object recyclers
-	private ObjectRecycler chainFXrecycler;
+	private ObjectFixedSizeRecycler chainFXrecycler;
 	
 	//Gene counters
 	private int geneRedCount =0;
@@ -235,7 +235,7 @@ public class Head : MonoBehaviour {
 		
 		
 		if(chainFXrecycler == null){
-			chainFXrecycler = new ObjectRecycler(chainFX, 5, new Quaternion(0.0f,0.0f,0.0f,0.0f), this.transform.parent.parent);
+			chainFXrecycler = new ObjectFixedSizeRecycler(chainFX, this.transform.parent.parent, 5, new Quaternion(0.0f,0.0f,0.0f,0.0f));
 		}
 		
 		if(!_saver){
@@ -590,13 +590,14 @@ public class Head : MonoBehaviour {
 			}
 			
 			GameObject tmpOb = chainFXrecycler.NextFree;
+			tmpOb.SetActiveRecursively(true);
 			tmpOb.transform.position = tmp.transform.position;
 			tmpOb.GetComponent<MyAlpha1>().endColor = tmpColor;
 			tmp.transform.Find("color").renderer.material.SetColor("_TintColor",tmpColor2);
 			if(tmp.GetComponent<TrailRenderer>())tmp.GetComponent<TrailRenderer>().material.SetColor("_TintColor", tmpColor2);
 			
 			yield return new WaitForSeconds(0.3f);
-			chainFXrecycler.freeObject(tmpOb);
+			chainFXrecycler.FreeObject(tmpOb);
 			
 		}
 	}

@@ -1,0 +1,12 @@
+public enum TextureAligment
+{
+	upperLeft,
+	upperRight,
+	upperCenter,
+	middleLeft,
+	middleRight,
+	middleCenter,
+	lowerLeft,
+	lowerRight,
+	lowerCenter
+}

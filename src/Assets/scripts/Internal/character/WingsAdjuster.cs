@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class WingsAdjuster : MonoBehaviour {
+	
+	public void Adjust(){
+		if(animation){
+			animation.Play();
+		}
+	}
+}

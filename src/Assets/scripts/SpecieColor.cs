@@ -1,0 +1,6 @@
+public enum SpecieColor
+{
+	Red,
+	Green,
+	Blue
+}

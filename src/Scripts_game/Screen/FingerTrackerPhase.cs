@@ -1,0 +1,6 @@
+public enum FingerTrackerPhase
+{
+	Began,
+	Moving,
+	Ended
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine (UnityEngine): Random, a fixed-seed (deterministic) random source. Not Unity's code.
+namespace UnityEngine
+{
+	public static class Random
+	{
+		static System.Random source = new System.Random(12345);
+
+		internal static void Reset() { source = new System.Random(12345); }
+
+		public static float value { get { return (float)source.NextDouble(); } }
+
+		public static float Range(float min, float max) { return min + (max - min) * value; }
+		public static int Range(int min, int max) { return min < max ? source.Next(min, max) : min; }
+	}
+}
