@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using UnityEngine;
 
@@ -25,18 +26,24 @@ namespace Host
 			return runner;
 		}
 
-		// A new run starts with the game's statics as a new process has them.
+		static Dictionary<FieldInfo, object> statics;
+
+		// A new run starts with the game's statics as a new process has them (their values before any run).
 		static void ResetGameStatics()
 		{
-			foreach (Type t in typeof(Saver).Assembly.GetTypes()) {
-				if (t.IsGenericTypeDefinition)
-					continue;
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsLiteral && !f.IsInitOnly)
-						f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
-				if (t.TypeInitializer != null)
-					t.TypeInitializer.Invoke(null, null);
+			if (statics == null) {
+				statics = new Dictionary<FieldInfo, object>();
+				foreach (Type t in typeof(Saver).Assembly.GetTypes()) {
+					if (t.IsGenericTypeDefinition)
+						continue;
+					RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsLiteral && !f.IsInitOnly)
+							statics[f] = f.GetValue(null);
+				}
 			}
+			foreach (KeyValuePair<FieldInfo, object> s in statics)
+				s.Key.SetValue(null, s.Value);
 		}
 
 		void Print(string line)
@@ -177,10 +184,9 @@ namespace Host
 				Vector3 p = go.transform.position;
 				StringBuilder s = new StringBuilder(go.name);
 				s.Append(" pos=(" + V(p.x) + ", " + V(p.y) + ", " + V(p.z) + ")");
-				if (cam) {
-					Vector3 sp = cam.WorldToScreenPoint(p);
+				Vector3 sp = cam ? cam.WorldToScreenPoint(p) : Vector3.zero;
+				if (sp.z > 0)
 					s.Append(" screen=(" + V(sp.x) + ", " + V(sp.y) + ")");
-				}
 				GUIText gt = go.GetComponent<GUIText>();
 				if (gt)
 					s.Append(" text=\"" + gt.text + "\"");

@@ -34,10 +34,11 @@ namespace Host
 			GameObject plane = Obj("Menu Plane", null, new Vector3(0, 0, 6));
 			Mesh(plane);
 			Add<MenuPlane>(plane);
-			GameObject miniHexes = Prefab(Obj("MiniHexes"));
+			GameObject miniHexes = Obj("MiniHexes");
 			GameObject menuAnim = Obj("menuAnim", miniHexes, new Vector3(0, 0, 5));
 			for (int i = 0; i < 3; i++)
 				Mesh(Obj("miniHex" + i, menuAnim, new Vector3(-9 + 9 * i, -6, 0)));
+			Prefab(miniHexes);
 			MenuInstantiate instantiate = Add<MenuInstantiate>(Obj("MenuInstantiate"));
 			instantiate.iphone = instantiate.retina = instantiate.ipad = miniHexes;
 
@@ -55,6 +56,9 @@ namespace Host
 			GameObject title = Obj("LevelName", menu, new Vector3(0, 5, 3));
 			TextMesh line1 = Add<TextMesh>(title);
 			MeshRenderer font = Mesh(title);
+			GameObject play = Obj("Play", menu, new Vector3(0, -5, 2.5f));
+			Add<TextMesh>(play).text = "PLAY";
+			Box(play, new Vector3(6, 2, 1), 10);
 
 			// level index in Head.completedLevel: Tutorial 0, Level1 1 (needs the tutorial), Boss 2 (needs Level1)
 			string[] levels = { "Tutorial", "Level1", "Boss" };
@@ -72,10 +76,8 @@ namespace Host
 				hex.renderers = new MeshRenderer[] { Mesh(hex.glow) };
 				hex.fontsRenderers = new MeshRenderer[] { font };
 				hex.line1 = line1;
-				GameObject bigger = Obj("BiggerHex", go, new Vector3(0, 0, -0.5f));
-				Mesh(bigger);
-				Box(bigger, new Vector3(8, 8, 1), 10);
-				hex.biggerHex = bigger.transform;
+				hex.biggerHex = Obj("BiggerHex", go, new Vector3(0, 0, -0.5f)).transform;
+				Mesh(hex.biggerHex.gameObject);
 				hex.shadowRenderer = Mesh(Obj("Shadow", go, new Vector3(0.3f, -0.3f, 0.5f)));
 				hex.buttonTexture = new Texture2D();
 			}

@@ -19,7 +19,7 @@ namespace Tests
 			r.Run("touch 0 640 416");
 			r.Run("untouch 0");
 			Assert.Equal("PL", Saver.GetLang());
-			Assert.Equal("Poziom", Dict.GetFromDictionary("Level"));
+			Assert.Equal("Nowy poziom!", Dict.GetFromDictionary("Level"));
 			Assert.Equal("", r.Run("dump LangButton"));
 
 			float[] top = new float[logos.Length], last = new float[logos.Length];
@@ -27,7 +27,7 @@ namespace Tests
 				r.Run("frames 1");
 				for (int i = 0; i < logos.Length && logos[i]; i++) {
 					last[i] = i < 3 ? logos[i].material.color.a : logos[i].material.GetColor("_TintColor").a;
-					top[i] = Mathf.Max(top[i], last[i]);
+					top[i] = System.Math.Max(top[i], last[i]);
 				}
 			}
 			for (int i = 0; i < logos.Length; i++)

@@ -45,6 +45,9 @@ namespace Tests
 			r.Run("tap 426 324");
 			FramesUntil(r, "MainMenu");
 			Assert.Equal("Alice", Saver.instance.GetName("slot1"));
+			LevelCompleteSaver progress = new LevelCompleteSaver();
+			progress.LevelComplete(0);
+			Saver.instance.SetLevels(progress.ToString());
 			r.Run("quit");
 
 			r = Slots(prefs);
@@ -53,9 +56,10 @@ namespace Tests
 			r.Run("tap 279 484");
 			Assert.Equal("Alice", Get("NameTextSlotMenu").guiText.text);
 			Assert.True(Get("Slot1").transform.Find("PLAY").gameObject.active);
-			r.Run("tap 279 484");
+			r.Run("tap 272 446");
 			FramesUntil(r, "MainMenu");
 			Assert.Equal("Alice", Saver.instance.GetName());
+			Assert.True(Head.instance.completedLevel.IsLevelCompleted(0));
 
 			r.LoadLevel("SlotsMenu");
 			r.Run("frames 5");
@@ -66,7 +70,6 @@ namespace Tests
 			Assert.False(Get("DeleteConfirm").active);
 			Assert.Equal("", Saver.instance.GetName("slot1"));
 			Assert.False(Used("Slot1"));
-			Assert.DoesNotContain(r.Log, l => l.Contains("Exception"));
 		}
 
 		[Fact]

@@ -1,11 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine): the engine enums the game uses. Not Unity's code.
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { Escape = 27, Space = 32 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 

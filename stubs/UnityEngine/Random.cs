@@ -8,8 +8,5 @@ namespace UnityEngine
 		internal static void Reset() { source = new System.Random(12345); }
 
 		public static float value { get { return (float)source.NextDouble(); } }
-
-		public static float Range(float min, float max) { return min + (max - min) * value; }
-		public static int Range(int min, int max) { return min < max ? source.Next(min, max) : min; }
 	}
 }
