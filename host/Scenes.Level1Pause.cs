@@ -26,6 +26,10 @@ namespace Host
 				PauseSlider(menu, "Sound", MusicType.Music, 300),
 				PauseSlider(menu, "FX", MusicType.FX, 684)
 			};
+			AdjustVolume music = Add<AdjustVolume>(menu);
+			music.musicType = MusicType.Music;
+			music.executeInUpdate = true;
+			music.player = Object.FindObjectOfType(typeof(MADmusicPlayer)) as MADmusicPlayer;
 
 			GameObject help = Obj("Help", levelRoot);
 			gui.helpObject = help;

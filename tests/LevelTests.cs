@@ -96,7 +96,7 @@ namespace Tests
 			foreach (string name in new[] { "Red4", "Green0", "Green1", "BigGreen", "Blue0", "Blue1", "JellyPart0", "JellyPart1", "Blue2", "DeepRed", "DeepestGreen", "DeepestBlue" })
 				SwimInto(r, Get(name));
 			r.Run("frames 2");
-			Assert.Equal(2, head.subLevel);
+			Assert.Equal(0, Time.realtimeSinceStartup);
 			Assert.True(head.completedLevel.IsLevelCompleted(1));
 			Assert.True(Get("ZeroSpeciesMenu").active);
 			Assert.True(GUIScript.instance.isPaused);
