@@ -165,19 +165,11 @@ namespace Host
 			return x.ToString("0.##", CultureInfo.InvariantCulture);
 		}
 
-		static bool ActiveInHierarchy(GameObject go)
-		{
-			for (Transform t = go.transform; t != null; t = t.parent)
-				if (!t.gameObject.active)
-					return false;
-			return true;
-		}
-
 		void Dump(string filter)
 		{
 			Camera cam = Camera.main;
 			foreach (GameObject go in Engine.SceneObjects()) {
-				if (!go || !ActiveInHierarchy(go))
+				if (!go || !go.active)
 					continue;
 				if (filter != null && go.name.IndexOf(filter, StringComparison.OrdinalIgnoreCase) < 0)
 					continue;

@@ -77,11 +77,11 @@ namespace Host
 
 			Add<SpawnRemains>(Obj("Remains", Group("RemainsGroup", LevelLayers[0], new Vector3(-14, 8, 0)))).power = 0.1f;
 			SpawnManager spawn = Add<SpawnManager>(Obj("SpawnManager", root));
-			spawn.redPrefab = Prefab(Species("SmallRed", null, Vector3.zero, null, 1, 0, 0, 0).gameObject);
-			spawn.greenPrefab = Prefab(Species("SmallGreen", null, Vector3.zero, null, 0, 1, 0, 0).gameObject);
-			spawn.bluePrefab = Prefab(Species("SmallBlue", null, Vector3.zero, null, 0, 0, 1, 0).gameObject);
+			spawn.redPrefab = Prefab(Species("SmallRed", null, Vector3.zero, null, 1, 0, 0, 0, true).gameObject);
+			spawn.greenPrefab = Prefab(Species("SmallGreen", null, Vector3.zero, null, 0, 1, 0, 0, true).gameObject);
+			spawn.bluePrefab = Prefab(Species("SmallBlue", null, Vector3.zero, null, 0, 0, 1, 0, true).gameObject);
 
-			Species("DeepRed", Group("DeepGroup", LevelLayers[1], new Vector3(6, 6, 0)), Vector3.zero, "Red", 3, 0, 0, 0);
+			Species("DeepRed", Group("DeepGroup", LevelLayers[1], new Vector3(6, 6, 0)), Vector3.zero, "Red", 3, 0, 0, 0).minLevel = 1;
 			GameObject deepest = Group("DeepestGroup", LevelLayers[2], new Vector3(-6, -6, 0));
 			Species("DeepestGreen", deepest, Vector3.zero, "Green", 0, 3, 0, 0);
 			Species("DeepestBlue", deepest, new Vector3(4, 0, 0), "Blue", 0, 0, 3, 0);
@@ -148,14 +148,14 @@ namespace Host
 			return group;
 		}
 
-		static Specie Species(string name, GameObject parent, Vector3 pos, string tag, int red, int green, int blue, int white)
+		static Specie Species(string name, GameObject parent, Vector3 pos, string tag, int red, int green, int blue, int white, bool small = false)
 		{
 			GameObject go = Obj(name, parent, pos);
 			if (tag != null)
 				go.tag = tag;
 			Mesh(go);
 			Add<SphereCollider>(go).isTrigger = true;
-			Specie specie = Add<Specie>(go);
+			Specie specie = small ? Add<SpecieSmall>(go) : Add<Specie>(go);
 			specie.redS = red;
 			specie.greenS = green;
 			specie.blueS = blue;

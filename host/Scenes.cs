@@ -7,14 +7,14 @@ namespace Host
 	{
 		public static void RegisterAll()
 		{
-			Engine.RegisterScene("PRELOADER", () => BuildPreloader());
-			Engine.RegisterScene("SlotsMenu", () => BuildSlotsMenu());
-			Engine.RegisterScene("MainMenu", () => BuildMainMenu());
-			Engine.RegisterScene("GeneLab", () => BuildGeneLab());
-			Engine.RegisterScene("LOADER", () => BuildLoader());
-			Engine.RegisterScene("Tutorial", () => BuildTutorial());
-			Engine.RegisterScene("Level1", () => BuildLevel1());
-			Engine.RegisterScene("Boss", () => BuildBoss());
+			Engine.RegisterScene("PRELOADER", () => { BuildPreloader(); AddExtras("PRELOADER"); });
+			Engine.RegisterScene("SlotsMenu", () => { BuildSlotsMenu(); AddExtras("SlotsMenu"); });
+			Engine.RegisterScene("MainMenu", () => { BuildMainMenu(); AddExtras("MainMenu"); });
+			Engine.RegisterScene("GeneLab", () => { BuildGeneLab(); AddExtras("GeneLab"); });
+			Engine.RegisterScene("LOADER", () => { BuildLoader(); AddExtras("LOADER"); });
+			Engine.RegisterScene("Tutorial", () => { BuildTutorial(); AddExtras("Tutorial"); });
+			Engine.RegisterScene("Level1", () => { BuildLevel1(); AddExtras("Level1"); });
+			Engine.RegisterScene("Boss", () => { BuildBoss(); AddExtras("Boss"); });
 		}
 
 		static partial void BuildPreloader();
@@ -25,6 +25,7 @@ namespace Host
 		static partial void BuildTutorial();
 		static partial void BuildLevel1();
 		static partial void BuildBoss();
+		static partial void AddExtras(string sceneName);
 
 		// A new object; under a parent its position is local to it.
 		public static GameObject Obj(string name, GameObject parent = null, Vector3 pos = default(Vector3))

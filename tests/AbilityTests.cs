@@ -102,14 +102,21 @@ namespace Tests
 		public void BigBellyKeepsTheCharacterOutOrIn()
 		{
 			Runner r = Level(0, 1, "");
-			Vector3 belly = GameObject.Find("BigBelly").transform.position;
-			Character.instance.transform.position = belly + new Vector3(0, 5, 0);
+			BigBelly belly = Object.FindObjectOfType(typeof(BigBelly)) as BigBelly;
+			Transform character = Character.instance.transform;
+			character.position = belly.transform.position + new Vector3(0, 5, 0);
 			r.Run("frames 60");
-			Assert.True(Vector3.Distance(Character.instance.transform.position, belly) >= 5.8f);
+			Assert.True(Vector3.Distance(character.position, belly.transform.position) >= 5.9f);
 
-			Character.instance.transform.position = belly + new Vector3(0, 1, 0);
-			r.Run("frames 120");
-			Assert.True(Vector3.Distance(Character.instance.transform.position, belly) <= 4.2f);
+			character.position = belly.transform.position + new Vector3(-3, 0, 0);
+			r.Run("frames 60");
+			Assert.True(belly.characterInside);
+			r.Run("button SwimDown");
+			r.Run("frames 60");
+			Assert.Equal(0f, character.position.z);
+			character.position = belly.transform.position + new Vector3(0, 5, 0);
+			r.Run("frames 2");
+			Assert.True(Vector3.Distance(character.position, belly.transform.position) <= 4.1f);
 		}
 	}
 }

@@ -53,11 +53,11 @@ namespace Tests
 		public void SwimRightThenDiveAndComeBack()
 		{
 			Runner r = Level();
-			Transform tail = Get("Tail 1").transform;
+			Transform tail = Character.instance.chain.chainElements[1].transform;
 			r.Run("press 900 384");
 			r.Run("frames 100");
 			r.Run("release");
-			Vector3 head = Pos("Tail 0");
+			Vector3 head = Head.instance.transform.position;
 			Assert.True(Character.instance.transform.position.x > 5);
 			Assert.True(tail.position.x > 4 && Vector3.Distance(tail.position, head) < 1);
 			Assert.Equal(Character.instance.transform.position.x, Pos("CameraRig").x);
@@ -84,7 +84,7 @@ namespace Tests
 			SwimInto(r, Get("Red0"));
 			Assert.Equal(4, head.redScore);
 			Assert.Equal("Red: 4", Get("RedPoints").guiText.text);
-			Assert.Equal(new Color(1, 0.3f, 0, 1), Get("Tail 0").transform.Find("color").renderer.material.GetColor("_TintColor"));
+			Assert.Equal(new Color(1, 0.3f, 0, 1), head.transform.Find("color").renderer.material.GetColor("_TintColor"));
 			Assert.Equal("5/6", Get("RedCount").guiText.text);
 
 			foreach (string name in new[] { "Red1", "Red2", "Red3" })
@@ -96,15 +96,11 @@ namespace Tests
 			foreach (string name in new[] { "Red4", "Green0", "Green1", "BigGreen", "Blue0", "Blue1", "JellyPart0", "JellyPart1", "Blue2", "DeepRed", "DeepestGreen", "DeepestBlue" })
 				SwimInto(r, Get(name));
 			r.Run("frames 2");
-			Assert.Equal(0, Time.realtimeSinceStartup);
+			Assert.Equal(2, head.subLevel);
 			Assert.True(head.completedLevel.IsLevelCompleted(1));
 			Assert.True(Get("ZeroSpeciesMenu").active);
 			Assert.True(GUIScript.instance.isPaused);
 
-			r.Run("button SwimUp");
-			r.Run("frames 60");
-			r.Run("button SwimUp");
-			r.Run("frames 60");
 			r.Run("tap 512 312");
 			for (int i = 0; i < 50 && Application.loadedLevelName != "MainMenu"; i++)
 				r.Run("frames 5");
@@ -119,6 +115,13 @@ namespace Tests
 		{
 			Runner r = Level();
 			Head head = Head.instance;
+			r.Run("button SwimDown");
+			r.Run("frames 60");
+			Touch(r, "DeepRed");
+			Assert.True(Get("DeepRed") && head.dmgSFX.audio.isPlaying);
+			r.Run("frames 10");
+			Assert.True(Character.instance.transform.position.z < 9);
+			r.Run("frames 60");
 			Touch(r, "Blue2");
 			Assert.True(Get("Blue2") && head.dmgSFX.audio.isPlaying);
 			Assert.Equal(0, head.blueScore);
