@@ -5,7 +5,7 @@ namespace Host
 	public static partial class Scenes
 	{
 		// Scene 7: the boss level. The character swims on the near side (z 0) of a cylinder (axis at z 20) that turns
-		// with its x; the boss sits inside: two eyes behind eyelid bellies (z 10), a brain in the head belly (z 11)
+		// with its x; the boss sits inside: two eyes behind eyelid bellies (z 10), a brain in the head belly (z 10)
 		// before the blood belly on the axis, where the character falls once a brain is eaten, and two brains in it.
 		static partial void BuildBoss()
 		{
@@ -21,19 +21,19 @@ namespace Host
 			Box(Obj("TapPlane", rig), new Vector3(1000, 1000, 0.1f), 8);
 
 			BossLevels stages = Add<BossLevels>(root);
-			stages.levelDistance = new float[] { 12, 24, 36 };
+			stages.levelDistance = new float[] { 16, 24, 36 };
 			stages.levelPoints = new int[] { 6, 12, 1000 };
 
 			GameObject cylinderGo = Obj("Cylinder", root, new Vector3(0, 0, 20));
 			Cylinder cylinder = Add<Cylinder>(cylinderGo);
 			GameObject blood = Obj("BloodBelly", cylinderGo, new Vector3(0, 20, 0));
-			Belly(blood, 3, 4);
+			Belly(blood, 5, 6);
 			cylinder.bloodBellyCenter = blood.transform;
-			Element("Brain2", blood, new Vector3(0, 2, 0), true, null);
-			Element("Brain3", blood, new Vector3(0, -2, 0), true, null);
+			Element("Brain2", blood, new Vector3(0, 3.5f, 0), true, null);
+			Element("Brain3", blood, new Vector3(0, -3.5f, 0), true, null);
 			for (int i = 0; i < 6; i++) {
 				float a = (i - 2.5f) * 0.5f;
-				Element("Tentacle" + i, cylinderGo, new Vector3(20 * Mathf.Sin(a), 3 + 2 * i, -20 * Mathf.Cos(a)), false, null).redS = 2;
+				Element("Tentacle" + i, cylinderGo, new Vector3(20 * Mathf.Sin(a), 4 + 5 * i, -20 * Mathf.Cos(a)), false, null).redS = 2;
 			}
 
 			GameObject bossGo = Obj("Boss", cylinderGo);
@@ -43,10 +43,9 @@ namespace Host
 			animation.AddClip(new AnimationClip { length = 1, wrapMode = WrapMode.Once }, "bend");
 			animation.clip = new AnimationClip { name = "eye", length = 3, wrapMode = WrapMode.Loop };
 
-			GameObject head = Obj("HeadBelly", bossGo, new Vector3(0, 20, -9));
+			GameObject head = Obj("HeadBelly", bossGo, new Vector3(0, 20, -10));
 			BigBelly headBelly = Belly(head, 3, 4);
 			BigBellyAss[] opening = { Add<BigBellyAss>(Obj("HeadBellyAss", head, new Vector3(0, 0, -3.5f))) };
-			opening[0].radius = 2;
 			Dive(Element("Brain1", head, Vector3.zero, true, null));
 
 			Eye[] eyes = new Eye[2];

@@ -31,6 +31,13 @@ namespace Host
 			head.dmgSFX = Obj("dmgSFX", first);
 			Add<AudioSource>(head.dmgSFX).clip = Clip();
 			head.flowFX = Add<ParticleEmitter>(Obj("flowFX", first));
+			// a tap on the head (layer 11, touches nothing)
+			SphereCollider tap = Add<SphereCollider>(Obj("headTap", first));
+			tap.radius = 1.5f;
+			tap.isTrigger = true;
+			tap.gameObject.layer = 11;
+			for (int i = 0; i < 32; i++)
+				Physics.IgnoreLayerCollision(11, i);
 
 			head.tailPrefab = TailElement("Tail", null);
 			Prefab(head.tailPrefab.gameObject);

@@ -19,7 +19,6 @@ namespace Host
 				ExtraLayout("DeleteSlot", TextureAligment.lowerLeft, 20, 20);
 				ExtraLayout("AppQuit", TextureAligment.lowerRight, -20, 20);
 				Add<OffIfIPhone>(ExtraNamed("AppQuit"));
-				ExtraLayout("BookButton", TextureAligment.upperRight, 0, 0).isItunesButton = true;
 				ScreenDependentTexture help = ExtraLayout("HelpBG", TextureAligment.middleCenter, 0, 0);
 				help.isHelpBG = true;
 				help.textureSizeMultiplier = new Vector2(1, 0.85f);
@@ -76,7 +75,7 @@ namespace Host
 			GameObject hud = ExtraNamed("HUD"), menu = LevelGUI.PauseMenu;
 			MovePauseMenuOnIPhone move = Add<MovePauseMenuOnIPhone>(hud);
 			move.background = ExtraNamed("PauseBG").guiTexture;
-			move.continueTexture = LevelGUI.Layer2[0].guiTexture;
+			move.continueTexture = ExtraNamed("BackButton").guiTexture;
 			move.quitTexture = ExtraNamed("QuitButton").guiTexture;
 			move.gamePausedText = ExtraLabel("GamePausedText", menu, "Paused", 0, 620);
 			Add<CenterOnXGuiText>(move.gamePausedText.gameObject);

@@ -4,20 +4,10 @@ namespace Host
 {
 	public static partial class Scenes
 	{
-		// Abilities and hazards: the head's tap collider (layer 11, touches nothing), an aggressive species,
-		// a smoke farter with its cloud prefab, a big belly with two openings.
+		// Hazards: an aggressive species, a smoke farter (its "fart" animation calls Fart every 6 s) with its
+		// cloud prefab, a big belly with two openings.
 		static partial void AddLevelHazards(GameObject levelRoot)
 		{
-			Head head = Object.FindObjectOfType(typeof(Head)) as Head;
-			if (head && !head.transform.FindChild("headTap")) {
-				SphereCollider tap = Add<SphereCollider>(Obj("headTap", head.gameObject));
-				tap.radius = 1.5f;
-				tap.isTrigger = true;
-				tap.gameObject.layer = 11;
-			}
-			for (int i = 0; i < 32; i++)
-				Physics.IgnoreLayerCollision(11, i);
-
 			GameObject aggressive = Obj("AggressiveSpecie", levelRoot, new Vector3(30, 12, 0));
 			Mesh(aggressive);
 			Add<SphereCollider>(aggressive).isTrigger = true;
@@ -38,6 +28,9 @@ namespace Host
 			smoke.emitters = new ParticleEmitter[] { Add<ParticleEmitter>(farter) };
 			smoke.emitters[0].emit = false;
 			smoke.smokeCloudPrefab = Prefab(cloud);
+			AnimationClip fart = new AnimationClip { name = "fart", length = 6, wrapMode = WrapMode.Loop };
+			fart.AddEvent(new AnimationEvent { functionName = "Fart", time = 3 });
+			Add<Animation>(farter).clip = fart;
 
 			GameObject belly = Obj("BigBelly", levelRoot, new Vector3(30, -20, 0));
 			Mesh(belly);

@@ -4,10 +4,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
 		public WrapMode wrapMode;
+		internal List<AnimationEvent> events = new List<AnimationEvent>();
+
+		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
 	}
 
 	public class AnimationState
@@ -22,6 +31,8 @@ namespace UnityEngine
 		public float length = 1f;
 		float stateWeight, fadeTarget, fadeSpeed;
 		bool fading;
+		internal AnimationClip clip;
+		internal GameObject owner;
 
 		public float weight { get { return stateWeight; } set { stateWeight = value; fading = false; } }
 
@@ -50,7 +61,12 @@ namespace UnityEngine
 		{
 			if (!enabled)
 				return;
+			float before = time;
 			time += deltaTime * speed;
+			if (clip != null)
+				foreach (AnimationEvent e in clip.events)
+					if (Mathf.Floor((before - e.time) / length) < Mathf.Floor((time - e.time) / length))
+						World.SendMessageTo(owner, e.functionName);
 			if (fading) {
 				float step = deltaTime * fadeSpeed;
 				stateWeight = Mathf.Abs(fadeTarget - stateWeight) <= step + 1e-5f ? fadeTarget : stateWeight + Math.Sign(fadeTarget - stateWeight) * step;
@@ -86,7 +102,7 @@ namespace UnityEngine
 				AnimationState s;
 				if (!states.TryGetValue(name, out s)) {
 					AnimationClip c = Array.Find(clips, k => k.name == name) ?? (clip != null && clip.name == name ? clip : null);
-					states[name] = s = new AnimationState { name = name, length = c != null ? c.length : 1f, wrapMode = c != null ? c.wrapMode : WrapMode.Default };
+					states[name] = s = new AnimationState { name = name, length = c != null ? c.length : 1f, wrapMode = c != null ? c.wrapMode : WrapMode.Default, clip = c, owner = gameObject };
 				}
 				return s;
 			}
@@ -94,7 +110,7 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			AnimationClip c = new AnimationClip { name = newName, length = clip.length, wrapMode = clip.wrapMode };
+			AnimationClip c = new AnimationClip { name = newName, length = clip.length, wrapMode = clip.wrapMode, events = clip.events };
 			clips = Array.FindAll(clips, k => k.name != newName);
 			Array.Resize(ref clips, clips.Length + 1);
 			clips[clips.Length - 1] = c;
