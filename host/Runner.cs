@@ -176,16 +176,20 @@ namespace Host
 				Vector3 p = go.transform.position;
 				StringBuilder s = new StringBuilder(go.name);
 				s.Append(" pos=(" + V(p.x) + ", " + V(p.y) + ", " + V(p.z) + ")");
-				Vector3 sp = cam ? cam.WorldToScreenPoint(p) : Vector3.zero;
+				GUIText gt = go.GetComponent<GUIText>();
+				GUITexture tx = go.GetComponent<GUITexture>();
+				// A GUIText's position is in viewport units (0..1), not in the world; a GUITexture shows its rect below.
+				Vector3 sp = gt ? new Vector3(p.x * Screen.width + gt.pixelOffset.x, p.y * Screen.height + gt.pixelOffset.y, 1) : !tx && cam ? cam.WorldToScreenPoint(p) : Vector3.zero;
 				if (sp.z > 0)
 					s.Append(" screen=(" + V(sp.x) + ", " + V(sp.y) + ")");
-				GUIText gt = go.GetComponent<GUIText>();
 				if (gt)
 					s.Append(" text=\"" + gt.text + "\"");
+				TextField tf = go.GetComponent<TextField>();
+				if (tf)
+					s.Append(" text=\"" + tf.textValue + "\"");
 				TextMesh tm = go.GetComponent<TextMesh>();
 				if (tm)
 					s.Append(" text=\"" + tm.text + "\"");
-				GUITexture tx = go.GetComponent<GUITexture>();
 				if (tx) {
 					Rect r = tx.pixelInset;
 					float x = r.x + p.x * Screen.width, y = r.y + p.y * Screen.height;

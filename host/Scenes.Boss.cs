@@ -22,7 +22,7 @@ namespace Host
 
 			BossLevels stages = Add<BossLevels>(root);
 			stages.levelDistance = new float[] { 16, 24, 36 };
-			stages.levelPoints = new int[] { 6, 12, 1000 };
+			stages.levelPoints = new int[] { 6, 12, 18 };
 
 			GameObject cylinderGo = Obj("Cylinder", root, new Vector3(0, 0, 20));
 			Cylinder cylinder = Add<Cylinder>(cylinderGo);

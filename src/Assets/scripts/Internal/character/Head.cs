@@ -326,6 +326,7 @@ public class Head : MonoBehaviour {
 			}
 			bossCylinder = character.cylinder;
 		}
+		if(character && character.cylinder) character.BossLevelUp(redScore + greenScore + blueScore);
 		if(redScore < 0) redScore=0;
 		if(greenScore <0) greenScore =0;
 		if(blueScore <0) blueScore =0;
