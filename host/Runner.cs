@@ -195,6 +195,11 @@ namespace Host
 					float x = r.x + p.x * Screen.width, y = r.y + p.y * Screen.height;
 					s.Append(" rect=(" + V(x) + ", " + V(y) + ", " + V(r.width) + ", " + V(r.height) + ")");
 				}
+				// what is not drawn: a disabled GUI element, a GUIText faded below full alpha
+				if (gt && gt.material.color.a < 1)
+					s.Append(" alpha=" + V(gt.material.color.a));
+				if (gt && !gt.enabled || tx && !tx.enabled)
+					s.Append(" disabled");
 				Print(s.ToString());
 			}
 		}
