@@ -10,15 +10,9 @@ namespace Host
 		static partial void BuildBoss()
 		{
 			GameObject root = Obj("BossLevel");
-			GameObject rig = Obj("CameraRig", root);
-			Add<CamHandler>(rig);
-			GameObject cam = Obj("Main Camera", rig, new Vector3(0, 0, -15));
-			cam.tag = "MainCamera";
-			Add<Camera>(cam);
-			Add<LevelInformation>(cam).levelsDeep = 3;
+			GameObject cam = CameraRig(root);
 			Add<CameraShake>(cam);
 			GUIScript gui = Add<GUIScript>(cam);
-			Box(Obj("TapPlane", rig), new Vector3(1000, 1000, 0.1f), 8);
 
 			BossLevels stages = Add<BossLevels>(root);
 			stages.levelDistance = new float[] { 16, 24, 36 };

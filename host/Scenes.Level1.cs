@@ -5,9 +5,9 @@ namespace Host
 	public static partial class Scenes
 	{
 		// Handles for the parts added to the level later: LevelCamera (main camera: LevelInformation, OneActivator,
-		// GUIScript LevelGUI) behind LevelRig (CamHandler), LevelTapPlane (layer 8, under the rig, at the character's
-		// depth), LevelLayers (depth layers at z 0, 10, 20), LevelCounter (ShowCountOnPause, a GUITexture with texts).
-		public static GameObject LevelRig, LevelCamera, LevelTapPlane, LevelCounter;
+		// GUIScript LevelGUI) behind LevelRig (CamHandler, the tap plane), LevelLayers (depth layers at z 0, 10, 20),
+		// LevelCounter (ShowCountOnPause, a GUITexture with texts).
+		public static GameObject LevelRig, LevelCamera, LevelCounter;
 		public static GameObject[] LevelLayers;
 		public static GUIScript LevelGUI;
 
@@ -18,16 +18,10 @@ namespace Host
 		static partial void BuildLevel1()
 		{
 			GameObject root = Obj("Level");
-			LevelRig = Obj("CameraRig", root);
-			Add<CamHandler>(LevelRig);
-			LevelCamera = Obj("Main Camera", LevelRig, new Vector3(0, 0, -15));
-			LevelCamera.tag = "MainCamera";
-			Add<Camera>(LevelCamera);
-			Add<LevelInformation>(LevelCamera).levelsDeep = 3;
+			LevelCamera = CameraRig(root);
+			LevelRig = LevelCamera.transform.parent.gameObject;
 			OneActivator activator = Add<OneActivator>(LevelCamera);
 			LevelGUI = Add<GUIScript>(LevelCamera);
-			LevelTapPlane = Obj("TapPlane", LevelRig);
-			Box(LevelTapPlane, new Vector3(1000, 1000, 0.1f), 8);
 			Mesh(Obj("greenEatFX", LevelRig)).enabled = false;
 
 			BGadjust bg = Add<BGadjust>(LevelRig);

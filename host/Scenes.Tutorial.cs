@@ -8,18 +8,12 @@ namespace Host
 		// the species it spawns and the two species roots (depth layers 1 and 3) with their Activators.
 		static partial void BuildTutorial()
 		{
-			GameObject rig = Obj("CameraRig");
-			Add<CamHandler>(rig);
-			GameObject cam = Obj("Main Camera", rig, new Vector3(0, 0, -15));
-			cam.tag = "MainCamera";
-			Add<Camera>(cam);
-			LevelInformation info = Add<LevelInformation>(cam);
+			GameObject cam = CameraRig(Obj("TutorialLevel"));
+			LevelInformation info = cam.GetComponent<LevelInformation>();
 			info.tutorial = true;
 			info.tutorialDesiredLevel = 1;
-			info.levelsDeep = 3;
 			OneActivator depth = Add<OneActivator>(cam);
 			GUIScript gui = Add<GUIScript>(cam);
-			Box(Obj("TapPlane", cam, new Vector3(0, 0, 15)), new Vector3(1000, 1000, 0.1f), 8);
 
 			depth.layers = new GameObject[3];
 			for (int i = 0; i < 3; i++)

@@ -39,6 +39,20 @@ namespace Host
 			return go;
 		}
 
+		// A level's camera rig under root: "CameraRig" with CamHandler, its main camera 15 behind it (Camera,
+		// LevelInformation with levelsDeep 3) and a layer-8 tap plane on it at the character's depth. Returns the camera.
+		public static GameObject CameraRig(GameObject root)
+		{
+			GameObject rig = Obj("CameraRig", root);
+			Add<CamHandler>(rig);
+			GameObject cam = Obj("Main Camera", rig, new Vector3(0, 0, -15));
+			cam.tag = "MainCamera";
+			Add<Camera>(cam);
+			Add<LevelInformation>(cam).levelsDeep = 3;
+			Box(Obj("TapPlane", rig), new Vector3(1000, 1000, 0.1f), 8);
+			return cam;
+		}
+
 		public static T Add<T>(GameObject go) where T : Component
 		{
 			return go.AddComponent<T>();
