@@ -6,7 +6,8 @@ namespace Host
 	{
 		// Scene 7: the boss level. The character swims on the near side (z 0) of a cylinder (axis at z 20) that turns
 		// with its x; the boss sits inside: two eyes behind eyelid bellies (z 10), a brain in the head belly (z 10)
-		// before the blood belly on the axis, where the character falls once a brain is eaten, and two brains in it.
+		// before the blood belly on the axis, where the character falls once a brain is eaten, and two brains in it;
+		// the pause button, pause menu and help popup of Level1.
 		static partial void BuildBoss()
 		{
 			GameObject root = Obj("BossLevel");
@@ -63,6 +64,8 @@ namespace Host
 			Button<GUITexture>("ZeroSpeciesBG", zero, 262, 234, 500, 300);
 			gui.ZeroSpecieMenu = zero;
 			gui.WhenZeroSpeciesMenu = new HUDObject[] { Button<QuitButton>("ZeroSpeciesQuitButton", zero, 448, 280, 128, 64).GetComponent<QuitButton>() };
+			AddPauseButton(gui, Obj("HUD", root));
+			AddPauseMenu(root, gui);
 		}
 
 		static BigBelly Belly(GameObject go, float small, float big)

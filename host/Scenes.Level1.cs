@@ -12,7 +12,7 @@ namespace Host
 		public static GUIScript LevelGUI;
 
 		static partial void AddLevelHazards(GameObject levelRoot);
-		static partial void AddPauseMenu(GameObject levelRoot);
+		static partial void AddPauseMenu(GameObject levelRoot, GUIScript gui);
 
 		// Scene 6: a normal level, completed-level index 1; species in three depth layers.
 		static partial void BuildLevel1()
@@ -82,14 +82,14 @@ namespace Host
 
 			BuildLevelHUD(root);
 			AddLevelHazards(root);
-			AddPauseMenu(root);
+			AddPauseMenu(root, LevelGUI);
 		}
 
 		// Layer 1 (the pause button), notifications, the debug texts, the species counter, the zero-species menu.
 		static void BuildLevelHUD(GameObject root)
 		{
 			GameObject hud = Obj("HUD", root);
-			LevelGUI.Layer1 = new HUDObject[] { Button<PauseButton>("PauseButton", hud, 940, 684, 64, 64).GetComponent<PauseButton>() };
+			AddPauseButton(LevelGUI, hud);
 
 			GameObject note = Obj("Notification", hud);
 			Notification notification = Add<Notification>(note);
@@ -120,6 +120,12 @@ namespace Host
 			Text("ZeroSpeciesText", zero, 0.5f, 0.6f).text = "0";
 			LevelGUI.ZeroSpecieMenu = zero;
 			LevelGUI.WhenZeroSpeciesMenu = new HUDObject[] { Button<QuitButton>("ZeroSpeciesQuitButton", zero, 448, 280, 128, 64).GetComponent<QuitButton>() };
+		}
+
+		// GUIScript.Layer1: the level's pause button.
+		static void AddPauseButton(GUIScript gui, GameObject hud)
+		{
+			gui.Layer1 = new HUDObject[] { Button<PauseButton>("PauseButton", hud, 940, 684, 64, 64).GetComponent<PauseButton>() };
 		}
 
 		static GameObject BgFX(string name, GameObject root, float offset)

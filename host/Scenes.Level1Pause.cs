@@ -5,9 +5,8 @@ namespace Host
 	public static partial class Scenes
 	{
 		// The pause menu (GUIScript.Layer2), the help object and the help popup with their close buttons.
-		static partial void AddPauseMenu(GameObject levelRoot)
+		static partial void AddPauseMenu(GameObject levelRoot, GUIScript gui)
 		{
-			GUIScript gui = LevelGUI;
 			GameObject menu = Obj("PauseMenu", levelRoot);
 			gui.PauseMenu = menu;
 			Button<GUITexture>("PauseBG", menu, 262, 114, 500, 540);
@@ -46,7 +45,7 @@ namespace Host
 			closeSave.gObject = popup;
 			closeSave.checkBoxToSave = dontShow;
 			gui.helpPopUpEl = new HUDObject[] { dontShow, closeSave };
-			popup.SetActiveRecursively(false);
+			Add<HelpPopupInfoCheck>(popup);
 		}
 
 		// A volume slider: the track with its thumb and a ScrollWindow that it scrolls.

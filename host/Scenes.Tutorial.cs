@@ -29,7 +29,7 @@ namespace Host
 			Mesh(text);
 
 			GameObject hud = Obj("HUD");
-			gui.Layer1 = new HUDObject[] { Button<PauseButton>("PauseButton", hud, 940, 684, 64, 64).GetComponent<PauseButton>() };
+			AddPauseButton(gui, hud);
 			t.askControl = Add<TutorialFade>(Obj("AskControl", hud)).gameObject;
 			t.knowButton = TutorialButton<KnowButton>("KnowButton", t.askControl, 292);
 			t.dontKnowButton = TutorialButton<DontKnowButton>("DontKnowButton", t.askControl, 532);

@@ -44,6 +44,7 @@ namespace Tests
 			Runner r = Runner.Start(TestSetup.NewPrefs());
 			r.Run("frames 2");
 			Saver.instance.SetSlotName("slot1");
+			Saver.instance.SetHelpPopup(false);
 			LevelCompleteSaver levels = new LevelCompleteSaver();
 			levels.LevelComplete(0);
 			levels.LevelComplete(1);

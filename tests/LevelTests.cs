@@ -9,6 +9,7 @@ namespace Tests
 		static Runner Level(string prefs = null)
 		{
 			Runner r = Runner.Start(prefs ?? TestSetup.NewPrefs());
+			Saver.instance.SetHelpPopup(false);
 			r.LoadLevel("Level1");
 			r.Run("frames 5");
 			return r;
