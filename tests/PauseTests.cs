@@ -23,7 +23,7 @@ namespace Tests
 			Assert.NotNull(GameObject.Find("PauseMenu"));
 		}
 
-		// Escape, then Quit in the pause menu: the slot is saved and MainMenu loaded.
+		// Escape, then Quit in the pause menu: MainMenu is loaded; PlayerPrefs are read back from the file for the caller.
 		static void PauseAndQuit(Runner r, string prefs)
 		{
 			Pause(r);
