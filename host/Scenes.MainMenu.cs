@@ -79,7 +79,7 @@ namespace Host
 				hex.biggerHex = Obj("BiggerHex", go, new Vector3(0, 0, -0.5f)).transform;
 				Mesh(hex.biggerHex.gameObject);
 				hex.shadowRenderer = Mesh(Obj("Shadow", go, new Vector3(0.3f, -0.3f, 0.5f)));
-				hex.buttonTexture = new Texture2D();
+				hex.buttonTexture = new Texture2D(64, 64);
 			}
 			for (int i = 0; i < 3; i++)
 				hexes[i].otherButtons = new HexagonButton[] { hexes[(i + 1) % 3], hexes[(i + 2) % 3] };

@@ -117,6 +117,16 @@ namespace Tests
 			character.position = belly.transform.position + new Vector3(0, 5, 0);
 			r.Run("frames 2");
 			Assert.True(Vector3.Distance(character.position, belly.transform.position) <= 4.1f);
+
+			// a dive cancelled on the ring near the top leaves the layer count as it was: the next dive goes one layer down
+			character.position = belly.transform.position + new Vector3(0, 6.5f, 0);
+			r.Run("button SwimDown");
+			character.position = belly.transform.position + new Vector3(0, 5.5f, 0);
+			r.Run("frames 100");
+			character.position = belly.transform.position + new Vector3(0, 30, 0);
+			r.Run("button SwimDown");
+			r.Run("frames 100");
+			Assert.Equal(10f, character.position.z);
 		}
 	}
 }

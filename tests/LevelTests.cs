@@ -73,6 +73,12 @@ namespace Tests
 			Assert.Equal(0f, Character.instance.transform.position.z, 3);
 			Assert.True(Get("Layer1").active);
 			Assert.False(Get("Layer2").active);
+
+			// a hint with no space in its first 80 letters still goes up on two lines
+			HintManager hint = new GameObject("LongHint").AddComponent<HintManager>();
+			hint.hints = new string[] { new string('w', 100) };
+			r.Run("frames 1");
+			Assert.Equal(new string('w', 80) + "\n" + new string('w', 20), hint.guiText.text);
 			Assert.DoesNotContain(r.Log, l => l.Contains("Exception"));
 		}
 

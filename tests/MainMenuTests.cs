@@ -37,9 +37,15 @@ namespace Tests
 			Assert.Contains("Level is locked", r.Run("dump HintText"));
 			Assert.Equal("MainMenu", Application.loadedLevelName);
 
+			// the tutorial hexagon, left while it fades out, fades out fully: its glow goes off
+			GameObject tutorialGlow = GameObject.Find("Tutorial").GetComponent<HexagonButton>().glow;
+			r.Run("tap 339 384");
+			r.Run("tap 512 384");
 			r.Run("tap 512 384");
 			Assert.True(level1.IsSelected);
 			Assert.Contains("text=\"LEVEL 1\"", r.Run("dump LevelName"));
+			r.Run("frames 200");
+			Assert.False(tutorialGlow.active);
 			r.Run("tap 512 384");
 			for (int i = 0; i < 200 && Application.loadedLevelName != "Level1"; i++)
 				r.Run("frames 1");

@@ -10,7 +10,8 @@ namespace Tests
 		public void SlotReadsBackAfterReloadAndDeleteClearsIt()
 		{
 			string prefs = TestSetup.NewPrefs();
-			Runner.Start(prefs).Run("frames 2");
+			Runner r = Runner.Start(prefs);
+			r.Run("frames 2");
 			Saver s = Saver.instance;
 			s.SetSlotName("slot1");
 			s.SetName("Ala", "slot1");
@@ -27,6 +28,12 @@ namespace Tests
 			Assert.Equal(7, s.GetGlobalBlue());
 			Assert.Equal("rrg", s.GetGene());
 			Assert.Equal(0.25f, s.GetVolume());
+
+			// a scene that holds another Saver keeps the first one and its chosen slot
+			r.LoadLevel("PRELOADER");
+			r.Run("frames 2");
+			Assert.Same(s, Saver.instance);
+			Assert.Single(Object.FindObjectsOfType(typeof(Saver)));
 			s.DeleteSlot();
 			Assert.Equal("", s.GetName("slot1"));
 			Assert.Equal(-1, s.GetLevel());

@@ -94,6 +94,14 @@ namespace Tests
 			Assert.StartsWith("Good!", Text());
 			r.Run("key Escape");
 			Assert.Equal(TutorialNew.instance.tutorialMessages[2], Text());
+
+			// the same text saved with Windows line endings reads into the same messages
+			string[] messages = TutorialNew.instance.tutorialMessages;
+			string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", "Text", "TutorialEN.txt");
+			Engine.RegisterResource("Text/TutorialEN", new TextAsset(System.IO.File.ReadAllText(file).Replace("\n", "\r\n")));
+			r.LoadLevel("Tutorial");
+			r.Run("frames 1");
+			Assert.Equal(messages, TutorialNew.instance.tutorialMessages);
 		}
 
 		// Frames until the lesson asks for that depth layer (LevelInformation.tutorialDesiredLevel).

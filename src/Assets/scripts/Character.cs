@@ -664,6 +664,8 @@ public class Character : PhysicsObjectWithChain
 			goDeep = 0.0f;
 			level ++;
 			goShallower();
+			if(goShallow == 0.0f)
+				level --;
 		}
 	}
 	

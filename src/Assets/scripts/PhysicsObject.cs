@@ -104,8 +104,9 @@ public class PhysicsObject : MonoBehaviour {
 		if(Time.timeScale != 0) {
 			if((vortexVel.x != 0 || vortexVel.y != 0) && !noVortex) {
 				float oldSpeed = vortexVel.x;
+				float oldSpeedY = vortexVel.y;
 				vortexVel -= vortexVel.normalized * (Time.deltaTime * 0.08f);
-				if(vortexVel.x * oldSpeed < 0) vortexVel = new Vector3(0, 0, 0);
+				if(vortexVel.x * oldSpeed < 0 || vortexVel.y * oldSpeedY < 0) vortexVel = new Vector3(0, 0, 0);
 				p = thisTransform.position;
 				p += vortexVel;
 				thisTransform.position = p;

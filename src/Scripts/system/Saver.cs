@@ -31,7 +31,8 @@ public class Saver
     /// </summary>
     private void Awake()
     {
-        instance = this;
+        if (instance == null)
+            instance = this;
     }
 
     /// <summary>

@@ -104,7 +104,9 @@ public class NameTextSlotMenu : MonoBehaviour {
 			if(!isMainMenu) {
 				guiText.text = text;
 			} else {
-				guiText.text = "Welcome back " + text;
+				_visible = true;
+				SetText(text);
+				return;
 			}
 			nextName = text;
 			_visible = true;

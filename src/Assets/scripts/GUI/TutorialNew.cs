@@ -70,7 +70,7 @@ public class TutorialNew : MonoBehaviour {
 						string second = SplitLongLine(input[i]);
 						result += "\n" + second;
 						if (second.Length > 0) {
-							hasSecondPartOfStr = input[i][input[i].Length - 1] != '"';
+							hasSecondPartOfStr = second[second.Length - 1] != '"';
 						}
 						else {
 							hasSecondPartOfStr = true;
@@ -89,6 +89,9 @@ public class TutorialNew : MonoBehaviour {
 	private string SplitLongLine(string input) {
 		if (input.Length > lineLength) {
 			int ind = input.Substring(0, lineLength).LastIndexOf(' ');
+			if (ind <= 0) {
+				ind = lineLength;
+			}
 			string first = input.Substring(0, ind).Trim();
 			first = InsertSpaces(first, lineLength - first.Length);
 			string second = input.Substring(ind, input.Length - ind);

@@ -100,8 +100,8 @@ public class HexagonButton : MonoBehaviour {
 						mr.material.SetColor("_Color", fontColor);
 					}
 					if(_fadeShadow){
-						shadowRenderer.material.color = _shadowColor;
 						_shadowColor.a = color.a;
+						shadowRenderer.material.color = _shadowColor;
 						if(color.a >= 1f) _fadeShadow = false;
 					}
 					
@@ -117,8 +117,8 @@ public class HexagonButton : MonoBehaviour {
 						got.transform.localScale = v2;
 					}
 					
-					color.a = biggerHex.localScale.x;
-					if(color.a <= 0){
+					color.a = biggerHex.localScale.x*2;
+					if(color.a <= 0 || biggerHex.localScale == Vector3.zero){
 						color.a = 0;
 					}
 					fontColor.a = color.a;
@@ -183,7 +183,6 @@ public class HexagonButton : MonoBehaviour {
 	}
 
 	public void uncurrent(){
-		currentHex=false;
 		UnSelect();
 	}
 

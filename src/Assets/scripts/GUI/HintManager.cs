@@ -20,6 +20,8 @@ public class HintManager : MonoBehaviour {
 			int nextPos;
 			
 			nextPos = input.Substring(0,lineLength).LastIndexOf(' ');
+			if( nextPos <= 0 )
+				nextPos = lineLength;
 			string newS = input.Substring(0, nextPos).Trim();
 			
 			string between = input.Substring(nextPos, input.Length-nextPos);
