@@ -576,7 +576,7 @@ public class Character : PhysicsObjectWithChain
 	public void nitro(int lev){
 		if(_nitro == 0.0f)
 		{
-			speed = maxSpeed * nitroSpeed * (1 + (float)lev / 20.0f * 0.2f);
+			speed = maxSpeed * nitroSpeed * (1 + lev / 20.0f * 0.2f);
 			_nitro = 0.00001f;
 		}
 	}
@@ -586,7 +586,7 @@ public class Character : PhysicsObjectWithChain
 			if(flashFX)
 				Instantiate(flashFX, new Vector3(transform.position.x,transform.position.y,transform.position.z),Quaternion.identity);	
 			_flash = 0.00001f;
-			flashEffect = flashEffectDuration * (1 + (float)lev / 20.0f);
+			flashEffect = flashEffectDuration * (1 + lev / 20.0f);
 		}
 	}
 	void greenEat(int lev){

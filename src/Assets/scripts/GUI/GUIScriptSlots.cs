@@ -370,9 +370,9 @@ public class GUIScriptSlots : MonoBehaviour {
 		
 		if(ft.downPressed == null) {
 				foreach (HUDObject obj in layer) {
-					if( (((Component)obj) == null))
+					if(obj == null)
 						continue;
-					if(!( ((Component)obj).gameObject.active)) {
+					if(!obj.gameObject.active) {
 						continue;
 					}
 					if(obj.guiTexture.HitTest(ft.position)) {

@@ -18,7 +18,7 @@ public class GreenSpecielAbility : MonoBehaviour {
 	
 	void Update () {
 		if(collider.enabled){
-			if(timeCounter >= maxTime*(1.0f+((float)level)/20.0f)){
+			if(timeCounter >= maxTime*(1.0f+level/20.0f)){
 				timeCounter = 0;
 				collider.enabled = false;
 			}else{
