@@ -59,7 +59,7 @@ public class Character : PhysicsObjectWithChain
 		instance = this;
 	}
 	public Cylinder cylinder;
-	private bool octuryLevel = false;
+	private bool cylinderLevel = false;
 	public bool dontChangeLevel = false;
 	void OnLevelWasLoaded(int i)
 	{
@@ -240,10 +240,10 @@ public class Character : PhysicsObjectWithChain
 			bl = BossLevels.instance;
 			cylinder = FindObjectOfType(typeof(Cylinder)) as Cylinder;
 			if(cylinder){
-				octuryLevel = true;
+				cylinderLevel = true;
 			}
 			else{
-				octuryLevel = false;
+				cylinderLevel = false;
 			}
 			oneActivator = OneActivator.instance;
 			if(LevelInformation.instance.slotMenu){
@@ -384,7 +384,7 @@ public class Character : PhysicsObjectWithChain
 			perp.y = vel.x;
 			perp.Normalize();
 			bool forceTurn = false;
-			if(!octuryLevel)
+			if(!cylinderLevel)
 			{
 				if(((Vector2)transform.position).magnitude > goBackToCenterDistance)
 				{

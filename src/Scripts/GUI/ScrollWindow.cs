@@ -5,13 +5,13 @@ public class ScrollWindow : MonoBehaviour
 
     public int maxShift = 100;
     private GUITexture[] children;
-    private GUIText[] children2;
+    private GUIText[] textChildren;
     private int currentShift;
 
     void Start()
     {
         children = GetComponentsInChildren<GUITexture>();
-        children2 = GetComponentsInChildren<GUIText>();
+        textChildren = GetComponentsInChildren<GUIText>();
 
         currentShift = 0;
     }
@@ -26,7 +26,7 @@ public class ScrollWindow : MonoBehaviour
             child.pixelInset = pos;
         }
 
-        foreach (GUIText child in children2)
+        foreach (GUIText child in textChildren)
         {
             Vector2 pos = child.pixelOffset;
             pos.y += y;

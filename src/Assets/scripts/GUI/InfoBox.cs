@@ -31,9 +31,9 @@ public class InfoBox : MonoBehaviour {
 			Color clr = infoText.material.color;
 			Color iclr = infoIco.color;
 			if(timeToLive >= countTime) {
-				float childColor = Mathf.PingPong(Time.time, 1);
-				clr.a = childColor;
-				iclr.a = childColor;
+				float alpha = Mathf.PingPong(Time.time, 1);
+				clr.a = alpha;
+				iclr.a = alpha;
 				infoIco.color = iclr;
 				infoText.material.color = clr;
 	
